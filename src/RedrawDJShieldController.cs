@@ -14,13 +14,13 @@ namespace Celeste.Mod.RedrawBubbleController {
 			public RedrawComponent(bool active, bool visible) : base(active, visible) {
 			}
 			public override void Render() {
-				Sprite component = this.Shield.Components.Get<Sprite>();
+				Sprite sprite = this.Shield.Components.Get<Sprite>();
 				Wiggler wiggler = null;
-				foreach (Wiggler wiggler2 in this.Shield.Components.GetAll<Wiggler>()) {
+				foreach (Wiggler candidate in this.Shield.Components.GetAll<Wiggler>()) {
 					// Picks the wiggler whose private step field is exactly 2; if several match,
 					// the last one wins. Without a match nothing is drawn for this shield.
-					if ((float)incrementInfo.GetValue(wiggler2) == 2f) {
-						wiggler = wiggler2;
+					if ((float)incrementInfo.GetValue(candidate) == 2f) {
+						wiggler = candidate;
 					}
 				}
 				if(wiggler == null) {
@@ -29,7 +29,7 @@ namespace Celeste.Mod.RedrawBubbleController {
 				}
 				// Radius shrinks as the wiggle grows: value 0 gives 10, value 1 gives 8, value -1
 				// gives 12.
-				Draw.Circle(this.Shield.Position + component.Position, (float)(10.0 - wiggler.Value * 2.0), ((RedrawDJShieldController)Entity).DrawColor, 3);
+				Draw.Circle(this.Shield.Position + sprite.Position, (float)(10.0 - wiggler.Value * 2.0), ((RedrawDJShieldController)Entity).DrawColor, 3);
 			}
 		}
 		private static readonly FieldInfo incrementInfo = typeof(Wiggler).GetField("increment", BindingFlags.Instance | BindingFlags.NonPublic);
