@@ -29,7 +29,7 @@ namespace Celeste.Mod.RedrawBubbleController {
 				}
 				// Radius shrinks as the wiggle grows: value 0 gives 10, value 1 gives 8, value -1
 				// gives 12.
-				Draw.Circle(this.Shield.Position + sprite.Position, (float)(10.0 - wiggler.Value * 2.0), ((RedrawDJShieldController)Entity).DrawColor, 3);
+				Draw.Circle(this.Shield.Position + sprite.Position, 10 - wiggler.Value * 2, ((RedrawDJShieldController)Entity).DrawColor, 3);
 			}
 		}
 		private static readonly FieldInfo incrementInfo = typeof(Wiggler).GetField("increment", BindingFlags.Instance | BindingFlags.NonPublic);
